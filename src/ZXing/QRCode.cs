@@ -16,7 +16,7 @@ namespace ZXing
             if (aImage == null) throw new ArgumentNullException();
 
             String ret = null;
-            BarcodeReader Decoder = new BarcodeReader(new QrCode.QRCodeReader());
+            BarcodeReader Decoder = new BarcodeReader(new QrCode.QRCodeReader(), null, null);
             Result res = Decoder.Decode(aImage);
             // Only a QR_CODE result is accepted.
             if ((res != null) && (res.BarcodeFormat == BarcodeFormat.QR_CODE))
@@ -35,7 +35,7 @@ namespace ZXing
             String ret = null;
 
             RGBLuminanceSource lum = new RGBLuminanceSource(vbPreviewBits, nWidth, nHeight, RGBLuminanceSource.BitmapFormat.Gray8);
-            BarcodeReader Decoder = new BarcodeReader(new QrCode.QRCodeReader());
+            BarcodeReader Decoder = new BarcodeReader(new QrCode.QRCodeReader(), null, null);
             Result res = Decoder.Decode(lum);
 
             if ((res != null) && (res.BarcodeFormat == BarcodeFormat.QR_CODE))
