@@ -19,8 +19,9 @@ public class JobTests
     // The ARGB pixels of the QR picture that qrCode makes, or of a blank one.
     static int[] Pixels(bool blank)
     {
+        if (blank) return Enumerable.Repeat(-1, 120 * 120).ToArray();
         var picture = Picture(KGQRCode.qrCode(Text, 120, 120));
-        return Enumerable.Range(0, 120 * 120).Select(i => blank ? -1 : picture.GetPixel(i % 120, i / 120).ToArgb()).ToArray();
+        return Enumerable.Range(0, 120 * 120).Select(i => picture.GetPixel(i % 120, i / 120).ToArgb()).ToArray();
     }
 
     [Fact]
