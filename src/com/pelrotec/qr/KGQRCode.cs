@@ -57,6 +57,7 @@ namespace com.pelrotec.qr
             // Saved as BMP, so the returned bytes start with a BMP file header rather than raw
             // pixel data.
             bitmap.Save(stream, ImageFormat.Bmp);
+            bitmap.Dispose();
 
             return stream.ToArray();
         }
@@ -77,6 +78,7 @@ namespace com.pelrotec.qr
             BarcodeWriter writer = new BarcodeWriter();
             Bitmap bitmap = writer.Write(bitMatrix);//生成bitmap
             bitmap.Save(stream, ImageFormat.Bmp);
+            bitmap.Dispose();
             return stream.ToArray();
         }
     }
