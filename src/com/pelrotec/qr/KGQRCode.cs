@@ -24,7 +24,6 @@ namespace com.pelrotec.qr
 
 
             MultiFormatWriter multiFormatWriter = new MultiFormatWriter();
-            MemoryStream stream = new MemoryStream();
             // Width and height of 0 make ZXing return the bare module matrix without scaling, so
             // Dimension is the module count of the smallest QR version that fits the text.
             BitMatrix bitMatrix = multiFormatWriter.encode(content, BarcodeFormat.QR_CODE,0, 0, hints);
