@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using com.pelrotec.qr;
 
-// Calls every job of the library on the text it is given and prints what comes back.
+// Calls every helper of the library on the text it is given and prints what comes back.
 class Program
 {
     static void Main(string[] args)

@@ -6,7 +6,7 @@ using Xunit;
 using ZXing;
 using AndroidBitmap = Android.Graphics.Bitmap;
 
-public class JobTests
+public class QRTests
 {
     const string Text = "héllo, 世界";
 
